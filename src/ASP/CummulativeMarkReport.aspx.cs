@@ -21,7 +21,7 @@ namespace ASP
         /// A date box accepts only digits and '/', to match the calendar format "d/MM/yyyy", for
         /// example 5/03/2024.
         /// </summary>
-        private const string DateChars = "'0','1','2','3','4','5','6','7','8','9','/'";
+        private const string DateChars = "0123456789/";
 
         public markmod_cummulativemarkreport_aspx()
         {
