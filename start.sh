@@ -9,6 +9,7 @@ export CAM_DB=${CAM_DB:-$root/App_Data/cam.db}
 dotnet build src/CAM.csproj -nologo -v q
 [ -f "$CAM_DB" ] || sqlite3 "$CAM_DB" < src/App_Data/schema.sql
 run=$(mktemp -d)
+chmod 755 "$run"
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$run"' EXIT
 trap 'exit 0' INT TERM
 sed -e "s#@PORT@#$port#g; s#@FCGI@#$((port + 1))#g; s#@ROOT@#$root#g; s#@RUN@#$run#g" host/nginx.conf > "$run/nginx.conf"

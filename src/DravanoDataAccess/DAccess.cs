@@ -14,15 +14,10 @@ namespace DravanoDataAccess
     public class DAccess
     {
         #region Connection
-        DbProviderFactory factory;
-        string connectionString;
-
-        public DAccess()
-        {
-            ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings["dbconnection"];
-            factory = DbProviderFactories.GetFactory(setting.ProviderName);
-            connectionString = Environment.ExpandEnvironmentVariables(setting.ConnectionString);
-        }
+        // Read once: the settings stand for the application's life (a change of Web.config restarts it).
+        static readonly ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings["dbconnection"];
+        static readonly DbProviderFactory factory = DbProviderFactories.GetFactory(setting.ProviderName);
+        static readonly string connectionString = Environment.ExpandEnvironmentVariables(setting.ConnectionString);
 
         DbCommand CreateCommand(DbConnection con, string sql, Dictionary<string, object> parameters, string type)
         {
