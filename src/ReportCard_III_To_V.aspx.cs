@@ -65,8 +65,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
             if (!IsPostBack)
             {
                 ChangeHeaderName(dataAccess.GetFunctionv("select value from master_settings where settings='Institution Type'").Trim() == "School");
-                bind(ddlCollege, "select college_code, collname from college order by collname", null, "collname", "college_code");
-                refill(1);
+                lists.bindall();
                 BindHeaderSettings();
             }
         }
@@ -78,49 +77,17 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
     }
 
     #region Search
-    void bind(DropDownList list, string sql, Dictionary<string, object> parameters, string text, string value)
+    SearchLists lists;
+
+    protected override void OnInit(EventArgs e)
     {
-        list.Items.Clear();
-        list.DataSource = dataAccess.select_method(sql, parameters, "Text");
-        list.DataTextField = text;
-        list.DataValueField = value;
-        list.DataBind();
+        base.OnInit(e);
+        lists = new SearchLists(dataAccess, ddlCollege, ddlBatch, ddlDegree, ddlBranch, ddlSem, ddlSec);
     }
 
     Dictionary<string, object> selection()
     {
-        Dictionary<string, object> parameters = new Dictionary<string, object>();
-        parameters.Add("@college", ddlCollege.SelectedValue);
-        parameters.Add("@batch", ddlBatch.SelectedValue);
-        parameters.Add("@course", ddlDegree.SelectedValue);
-        parameters.Add("@degree", ddlBranch.SelectedValue);
-        parameters.Add("@sem", ddlSem.SelectedValue);
-        parameters.Add("@sec", ddlSec.SelectedValue);
-        return parameters;
-    }
-
-    /// <summary>Refills the lists from level on: 1 Batch, 2 Degree, 3 Department, 4 Semester, 5 Section.</summary>
-    void refill(int level)
-    {
-        if (level <= 1)
-            bind(ddlBatch, "select distinct Batch_Year from student where college_code=@college order by Batch_Year desc", selection(), "Batch_Year", "Batch_Year");
-        if (level <= 2)
-            bind(ddlDegree, "select course_id, course_name from course where college_code=@college order by course_name", selection(), "course_name", "course_id");
-        if (level <= 3)
-            bind(ddlBranch, "select degree_code, Dept_Name from department where course_id=@course order by degree_code", selection(), "Dept_Name", "degree_code");
-        if (level <= 4)
-        {
-            ddlSem.Items.Clear();
-            DataSet ds = dataAccess.select_method("select duration from department where degree_code=@degree", selection(), "Text");
-            if (ds.Tables[0].Rows.Count > 0)
-            {
-                int duration = Convert.ToInt32(ds.Tables[0].Rows[0]["duration"]);
-                for (int sem = 1; sem <= duration; sem++)
-                    ddlSem.Items.Add(Convert.ToString(sem));
-            }
-        }
-        bind(ddlSec, "select distinct Sections from student where college_code=@college and Batch_Year=@batch and degree_code=@degree and Sections<>'' order by Sections", selection(), "Sections", "Sections");
-        ddlSec.Items.Add("All");
+        return lists.selection();
     }
 
     void changed(int level)
@@ -128,7 +95,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         try
         {
             lblErrSearch.Visible = false;
-            refill(level);
+            lists.refill(level);
         }
         catch (Exception ex)
         {

@@ -23,8 +23,8 @@ public partial class CummulativeMarkReport : System.Web.UI.Page
             if (!IsPostBack)
             {
                 FpSpread2.Visible = false;
-                bindschool();
-                refill(1);
+                lists.bindall();
+                binddate();
             }
         }
         catch (Exception ex)
@@ -39,58 +39,24 @@ public partial class CummulativeMarkReport : System.Web.UI.Page
     }
 
     #region Lists
-    void bind(DropDownList list, string sql, Dictionary<string, object> parameters, string text, string value)
+    SearchLists lists;
+
+    protected override void OnInit(EventArgs e)
     {
-        list.Items.Clear();
-        list.DataSource = dataAccess.select_method(sql, parameters, "Text");
-        list.DataTextField = text;
-        list.DataValueField = value;
-        list.DataBind();
+        base.OnInit(e);
+        lists = new SearchLists(dataAccess, ddschool, dropyear, ddschooltype, ddstandard, dropterm, dropsec);
     }
 
     Dictionary<string, object> selection()
     {
-        Dictionary<string, object> parameters = new Dictionary<string, object>();
-        parameters.Add("@college", ddschool.SelectedValue);
-        parameters.Add("@batch", dropyear.SelectedValue);
-        parameters.Add("@course", ddschooltype.SelectedValue);
-        parameters.Add("@degree", ddstandard.SelectedValue);
-        parameters.Add("@sem", dropterm.SelectedValue);
-        parameters.Add("@sec", dropsec.SelectedValue);
-        return parameters;
+        return lists.selection();
     }
 
-    void bindschool()
-    {
-        bind(ddschool, "select college_code, collname from college order by collname", null, "collname", "college_code");
-    }
-
-    /// <summary>
-    /// Refills the lists after the one that changed, from level on (1 Year, 2 School Type,
-    /// 3 Standard, 4 Term, 5 Section), then the dates, and hides a report shown before.
-    /// </summary>
+    /// <summary>Refills the lists after the one that changed (from level on, see SearchLists), then the dates, and hides a report shown before.</summary>
     void refill(int level)
     {
         hidereport();
-        if (level <= 1)
-            bind(dropyear, "select distinct Batch_Year from student where college_code=@college order by Batch_Year desc", selection(), "Batch_Year", "Batch_Year");
-        if (level <= 2)
-            bind(ddschooltype, "select course_id, course_name from course where college_code=@college order by course_name", selection(), "course_name", "course_id");
-        if (level <= 3)
-            bind(ddstandard, "select degree_code, Dept_Name from department where course_id=@course order by degree_code", selection(), "Dept_Name", "degree_code");
-        if (level <= 4)
-        {
-            dropterm.Items.Clear();
-            DataSet ds = dataAccess.select_method("select duration from department where degree_code=@degree", selection(), "Text");
-            if (ds.Tables[0].Rows.Count > 0)
-            {
-                int duration = Convert.ToInt32(ds.Tables[0].Rows[0]["duration"]);
-                for (int term = 1; term <= duration; term++)
-                    dropterm.Items.Add(Convert.ToString(term));
-            }
-        }
-        bind(dropsec, "select distinct Sections from student where college_code=@college and Batch_Year=@batch and degree_code=@degree and Sections<>'' order by Sections", selection(), "Sections", "Sections");
-        dropsec.Items.Add("All");
+        lists.refill(level);
         binddate();
     }
 
