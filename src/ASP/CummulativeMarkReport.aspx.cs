@@ -165,7 +165,7 @@ namespace ASP
             Label label = Prepare(new Label(), "lbl");
             label.Text = "Cumulative Mark & Grade Report";
             label.Font.Bold = true;
-            label.Font.Names = new[] { "Bood Antiqua" };
+            label.Font.Names = new[] { "Book Antiqua" };
             label.Font.Size = FontUnit.Large;
             label.ForeColor = Color.Green;
             return label;
