@@ -85,11 +85,6 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         lists = new SearchLists(dataAccess, ddlCollege, ddlBatch, ddlDegree, ddlBranch, ddlSem, ddlSec);
     }
 
-    Dictionary<string, object> selection()
-    {
-        return lists.selection();
-    }
-
     void changed(int level)
     {
         try
@@ -208,7 +203,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
     /// <summary>The marks of a student in the chosen semester: a row for each subject, a column for each exam, then Total and Grade.</summary>
     PdfTable marktable(PdfDocument mydoc, string rollno)
     {
-        Dictionary<string, object> parameters = selection();
+        Dictionary<string, object> parameters = lists.selection();
         parameters.Add("@roll", rollno);
         DataTable dtexam = dataAccess.select_method("select e.exam_name from exam e, subject s where e.subject_no=s.subject_no and s.degree_code=@degree and s.batch_year=@batch and s.semester=@sem group by e.exam_name order by min(e.exam_date)", parameters, "Text").Tables[0];
         DataTable dtsubject = dataAccess.select_method("select subject_no, subject_name from subject where degree_code=@degree and batch_year=@batch and semester=@sem order by subject_no", parameters, "Text").Tables[0];
@@ -269,14 +264,14 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         try
         {
             lblErrSearch.Visible = false;
-            DataTable dtstud = dataAccess.select_method("select s.*, d.Dept_Name from student s, department d where s.degree_code=d.degree_code and s.college_code=@college and s.Batch_Year=@batch and s.degree_code=@degree and (s.Sections=@sec or @sec='All') order by s.Roll_No", selection(), "Text").Tables[0];
+            DataTable dtstud = dataAccess.select_method("select s.*, d.Dept_Name from student s, department d where s.degree_code=d.degree_code and s.college_code=@college and s.Batch_Year=@batch and s.degree_code=@degree and (s.Sections=@sec or @sec='All') order by s.Roll_No", lists.selection(), "Text").Tables[0];
             if (dtstud.Rows.Count == 0)
             {
                 lblErrSearch.Text = "No Students Found";
                 lblErrSearch.Visible = true;
                 return;
             }
-            DataTable dtcolinfo = dataAccess.select_method("select * from college where college_code=@college", selection(), "Text").Tables[0];
+            DataTable dtcolinfo = dataAccess.select_method("select * from college where college_code=@college", lists.selection(), "Text").Tables[0];
             PdfDocument mydoc = new PdfDocument(PdfDocumentFormat.A4);
             PdfImage colLeftLogo = dtcolinfo.Rows.Count > 0 ? loadimage(mydoc, dtcolinfo.Rows[0]["left_logo"]) : null;
             PdfImage colRightLogo = dtcolinfo.Rows.Count > 0 ? loadimage(mydoc, dtcolinfo.Rows[0]["right_logo"]) : null;

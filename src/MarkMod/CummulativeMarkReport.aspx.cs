@@ -47,11 +47,6 @@ public partial class CummulativeMarkReport : System.Web.UI.Page
         lists = new SearchLists(dataAccess, ddschool, dropyear, ddschooltype, ddstandard, dropterm, dropsec);
     }
 
-    Dictionary<string, object> selection()
-    {
-        return lists.selection();
-    }
-
     /// <summary>Refills the lists after the one that changed (from level on, see SearchLists), then the dates, and hides a report shown before.</summary>
     void refill(int level)
     {
@@ -64,7 +59,7 @@ public partial class CummulativeMarkReport : System.Web.UI.Page
     {
         txtfromdate.Text = "";
         txttodate.Text = "";
-        DataSet ds = dataAccess.select_method("select start_date, end_date from seminfo where degree_code=@degree and batch_year=@batch and semester=@sem", selection(), "Text");
+        DataSet ds = dataAccess.select_method("select start_date, end_date from seminfo where degree_code=@degree and batch_year=@batch and semester=@sem", lists.selection(), "Text");
         if (ds.Tables[0].Rows.Count > 0)
         {
             txtfromdate.Text = DateTime.ParseExact(Convert.ToString(ds.Tables[0].Rows[0]["start_date"]), "yyyy-MM-dd", CultureInfo.InvariantCulture).ToString("d/MM/yyyy", CultureInfo.InvariantCulture);
@@ -148,7 +143,7 @@ public partial class CummulativeMarkReport : System.Web.UI.Page
         DateTime fromdate, todate;
         if (!checkdates(out fromdate, out todate))
             return false;
-        Dictionary<string, object> parameters = selection();
+        Dictionary<string, object> parameters = lists.selection();
         parameters.Add("@from", fromdate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
         parameters.Add("@to", todate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
         DataTable dtstud = dataAccess.select_method("select Roll_No, Reg_No, stud_name from student where college_code=@college and Batch_Year=@batch and degree_code=@degree and (Sections=@sec or @sec='All') order by Roll_No", parameters, "Text").Tables[0];
