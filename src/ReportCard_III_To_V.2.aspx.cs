@@ -400,6 +400,8 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            lblErrSearch.Text = Convert.ToString(ex);
+            lblErrSearch.Visible = true;
         }
 
     }

@@ -284,6 +284,8 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                 int coltop;
                 CommonFrontPage(mydoc, dtStudInfo, dtcolinfo, "REPORT CARD", lblDept.Text + " " + Convert.ToString(stud["Dept_Name"]), ref status, 3, colLeftLogo, studPhoto, colRightLogo);
                 CommonFrontPage(null, mydoc, dtStudInfo, dtcolinfo, ref status, out coltop, marktable(mydoc, Convert.ToString(stud["Roll_No"])), 0, colLeftLogo, studPhoto, colRightLogo);
+                if (lblErrSearch.Visible)
+                    return;
             }
             Response.Clear();
             Response.ContentType = "application/pdf";

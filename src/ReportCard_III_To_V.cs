@@ -577,19 +577,18 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                                 string semendate = Convert.ToString(dsgetsemdate.Tables[0].Rows[0]["end_date"]);
                                 currentsem = Convert.ToString(l.ToString());
                                 persentmonthcal(rollno, admdate, semsatrdate, semendate);
-                            }
-                            // These fields are read even when no semester row was found. In that
-                            // case they still hold whatever the last calculation, or an earlier
-                            // student, left in them.
-                            if (l == 1)
-                            {
-                                prdate1 = Convert.ToString(pre_present_date);
-                                prdate2 = Convert.ToString(per_workingdays);
-                            }
-                            else if (l == 2)
-                            {
-                                prdate3 = Convert.ToString(pre_present_date);
-                                tpsem = Convert.ToString(per_workingdays);
+                                // Read only when the term's row was found, so a missing term
+                                // stays blank.
+                                if (l == 1)
+                                {
+                                    prdate1 = Convert.ToString(pre_present_date);
+                                    prdate2 = Convert.ToString(per_workingdays);
+                                }
+                                else if (l == 2)
+                                {
+                                    prdate3 = Convert.ToString(pre_present_date);
+                                    tpsem = Convert.ToString(per_workingdays);
+                                }
                             }
                         }
 

@@ -60,12 +60,14 @@ namespace CAM.Tests
         public void GenerateMakesACoverAndAReportPageForEachStudent()
         {
             Db.Run("update college set left_logo=@p0, right_logo=@p1; update student set photo=@p2 where Roll_No='S09'", Png(Color.Red), Png(Color.Blue), Png(Color.Green));
+            // Ilango is in term 2, whose dates are missing: Term-II stays blank.
+            Db.Run("update student set Current_Semester=2 where Roll_No='S09'; delete from seminfo where degree_code=101 and semester=2");
             WebPage file = GenerateStandardFour();
             Assert.Equal("application/pdf", file.Response.Content.Headers.ContentType.MediaType);
             string[] pages = Pdf.Text(file.Body).Split('\f');
             Assert.Contains("Ilango", pages[0]);
-            Assert.Matches(@"Total Working Days\s+4 Days", pages[0]);
-            Assert.Matches(@"Total Attendance of the Student\s+3 Days", pages[0]);
+            Assert.Matches(@"Total Working Days\s+4 Days *\n", pages[0]);
+            Assert.Matches(@"Total Attendance of the Student\s+3 Days\s+--", pages[0]);
             Assert.Matches(@"Tamil\s+41\s+87\s+128\s+B", pages[1]);
             Assert.Contains("Record of Academic Performance", pages[1]);
             Assert.Contains("Janani", pages[2]);
