@@ -442,9 +442,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         calcualtedYpos = 0;
         try
         {
-            double Height = 0;
-            Height = pdftblpage.Area.Height;
-            newYPos = currentYPos + (int)Height;
+            newYPos = currentYPos + (int)pdftblpage.Area.Height;
             calcualtedYpos = newYPos + increamentedYpos;
         }
         catch (Exception ex)
@@ -458,9 +456,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         calcualtedYpos = 0;
         try
         {
-            double Height = 0;
-            Height = pdftxtArea.PdfArea.Height;
-            newYPos = currentYPos + (int)Height;
+            newYPos = currentYPos + (int)pdftxtArea.PdfArea.Height;
             calcualtedYpos = newYPos + increamentedYpos;
         }
         catch (Exception ex)
@@ -474,9 +470,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         calcualtedYpos = 0;
         try
         {
-            double Height = 0;
-            Height = pdfimg.Height;
-            newYPos = currentYPos + (int)Height;
+            newYPos = currentYPos + (int)pdfimg.Height;
             calcualtedYpos = newYPos + increamentedYpos;
         }
         catch (Exception ex)
@@ -490,9 +484,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         calcualtedYpos = 0;
         try
         {
-            double Height = 0;
-            Height = pdfrow.Height;
-            newYPos = currentYPos + (int)Height;
+            newYPos = currentYPos + (int)pdfrow.Height;
             calcualtedYpos = newYPos + increamentedYpos;
         }
         catch (Exception ex)
@@ -545,43 +537,38 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
 
     /// <summary>
     /// Chooses the GetPdfHeight overload by matching the runtime type name of obj against the
-    /// CalHeight enum names. The case numbers assume that the enum order is PdfTablePage,
-    /// PdfTextArea, PdfImage, PdfRow, PdfTable. If no name matches, calcualtedYpos stays 0 and
-    /// newYPos is unchanged. pdfObj only has its type name read.
+    /// CalHeight enum names; the index of the matching name is its CalHeight value. If no name
+    /// matches, calcualtedYpos stays 0 and newYPos is unchanged. pdfObj only has its type name read.
     /// </summary>
     private void CalculateHeight(object obj, int currentYPos, ref int newYPos, out int calcualtedYpos, int increamentedYpos = 0, PdfObject pdfObj = null)
     {
         calcualtedYpos = 0;
         try
         {
-            string objType = string.Empty;
             string pdfObjType = string.Empty;
             string[] calHeightType = Enum.GetNames(typeof(CalHeight));
 
             string pdfObjName = obj.GetType().Name;
             if (pdfObj != null)
                 pdfObjType = pdfObj.GetType().Name;
-            int heightType = 0;
             for (int iType = 0; iType < calHeightType.Length; iType++)
             {
                 if (calHeightType[iType] == pdfObjName)
                 {
-                    heightType = iType;
-                    switch (heightType)
+                    switch ((CalHeight)iType)
                     {
                         // Here continue goes on with the for loop, not the switch, so the scan
                         // carries on over the remaining names after a match.
-                        case 0: GetPdfHeight((PdfTablePage)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
+                        case CalHeight.PdfTablePage: GetPdfHeight((PdfTablePage)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
                             continue;
-                        case 1: GetPdfHeight((PdfTextArea)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
+                        case CalHeight.PdfTextArea: GetPdfHeight((PdfTextArea)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
                             continue;
-                        case 2: GetPdfHeight((PdfImage)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
+                        case CalHeight.PdfImage: GetPdfHeight((PdfImage)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
                             continue;
-                        case 3:
-                            PdfRow pdfrow = (PdfRow)obj;
+                        case CalHeight.PdfRow:
                             GetPdfHeight((PdfRow)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
                             continue;
-                        case 4: GetPdfHeight((PdfTable)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
+                        case CalHeight.PdfTable: GetPdfHeight((PdfTable)obj, currentYPos, ref newYPos, out calcualtedYpos, increamentedYpos);
                             continue;
                     }
                 }

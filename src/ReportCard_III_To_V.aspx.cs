@@ -55,7 +55,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
     public double pre_present_date = 0;
     string currentsem = string.Empty;
 
-    /// <summary>The PDF object types that CalculateHeight measures, in the order its cases number them.</summary>
+    /// <summary>The PDF object types that CalculateHeight measures, in the order of their values.</summary>
     enum CalHeight { PdfTablePage, PdfTextArea, PdfImage, PdfRow, PdfTable }
 
     protected void Page_Load(object sender, EventArgs e)
