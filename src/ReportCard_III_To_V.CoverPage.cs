@@ -29,12 +29,12 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         {
 
             PdfPage mypdfpage;
-            Font Fontbold18Ponits = new Font("Times New Roman", 16, FontStyle.Bold);
-            Font Fontbold14Ponits = new Font("Times New Roman", 13, FontStyle.Regular);
-            Font Fontbold16Ponits = new Font("Times New Roman", 14, FontStyle.Bold);
+            Font Fontheader = new Font("Times New Roman", 16, FontStyle.Bold);
+            Font Fontcolinfo = new Font("Times New Roman", 13, FontStyle.Regular);
+            Font Fontrpthead = new Font("Times New Roman", 14, FontStyle.Bold);
 
-            Font Fontbold1216Ponits = new Font("Times New Roman", 13, FontStyle.Bold);
-            Font Fontbold1216Ponits1 = new Font("Times New Roman", 13, FontStyle.Regular);
+            Font Fontstudclass = new Font("Times New Roman", 13, FontStyle.Bold);
+            Font Fontstudinfo = new Font("Times New Roman", 13, FontStyle.Regular);
             Font bold12 = new Font("Times New Roman", 12, FontStyle.Bold);
 
             // Header settings are loaded only once per page object. After dicHeaderAll holds
@@ -220,19 +220,19 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     mypdfpage.Add(pr2);
 
                     fstartY = fstartY + 20;
-                    PdfTextArea ptaclgname = new PdfTextArea(Fontbold18Ponits, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, collname);
+                    PdfTextArea ptaclgname = new PdfTextArea(Fontheader, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, collname);
                     mypdfpage.Add(ptaclgname);
 
                     fstartY = fstartY + 20;
-                    ptaclgname = new PdfTextArea(Fontbold14Ponits, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, collAffliated);
+                    ptaclgname = new PdfTextArea(Fontcolinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, collAffliated);
                     mypdfpage.Add(ptaclgname);
 
                     fstartY = fstartY + 20;
-                    ptaclgname = new PdfTextArea(Fontbold14Ponits, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, col_Address);
+                    ptaclgname = new PdfTextArea(Fontcolinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, col_Address);
                     mypdfpage.Add(ptaclgname);
 
                     fstartY = fstartY + 20;
-                    ptaclgname = new PdfTextArea(Fontbold14Ponits, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, col_email);
+                    ptaclgname = new PdfTextArea(Fontcolinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, col_email);
                     mypdfpage.Add(ptaclgname);
 
                     // The 35-point gap leaves room above the logo and photo row, which starts at
@@ -333,7 +333,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     pr1.StrokeWidth = 2;
                     mypdfpage.Add(pr1);
 
-                    PdfTextArea ptarptname = new PdfTextArea(Fontbold16Ponits, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 7, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, rpthead);
+                    PdfTextArea ptarptname = new PdfTextArea(Fontrpthead, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 7, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, rpthead);
                     mypdfpage.Add(ptarptname);
 
                     // The academic year setting is stored with a comma between the two years, and
@@ -344,7 +344,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
 
                     if (type == 1 || type == 2)
                     {
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 40, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, Acyrer);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 40, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, Acyrer);
                         mypdfpage.Add(ptarptname);
                        
                     }
@@ -352,12 +352,12 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     // where types 1 and 2 print the year.
                     fstartY = fstartY + 50;
 
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 10, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, studclass);
+                    ptarptname = new PdfTextArea(Fontstudclass, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 10, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, studclass);
                     mypdfpage.Add(ptarptname);
                     if (type == 3)
                     {
                         fstartY = fstartY + 20;
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 10, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, Acyrer);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 10, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, Acyrer);
                         mypdfpage.Add(ptarptname);
                         fstartY = fstartY + ystd;
                         ptarptname = new PdfTextArea(bold12, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Student Profile");
@@ -369,9 +369,9 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         // The admission number is drawn 15 points further left and 3 points higher
                         // than the dotted label. This places the number over the dots that follow
                         // "Admn.No", and it must stay that way so it lines up.
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 7, mydoc.PageWidth - 60, 20), System.Drawing.ContentAlignment.MiddleRight, admno);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 7, mydoc.PageWidth - 60, 20), System.Drawing.ContentAlignment.MiddleRight, admno);
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 10, mydoc.PageWidth - 45, 20), System.Drawing.ContentAlignment.MiddleRight, "Admn.No..................");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 10, mydoc.PageWidth - 45, 20), System.Drawing.ContentAlignment.MiddleRight, "Admn.No..................");
                         mypdfpage.Add(ptarptname);
                     }
 
@@ -392,11 +392,11 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         studinfo = "Name \t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t";
                     }
                     fstartY = fstartY + ystd;
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2-30, 20), System.Drawing.ContentAlignment.MiddleLeft, studinfo + "\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t : " + "\t\t\t");
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2-30, 20), System.Drawing.ContentAlignment.MiddleLeft, studinfo + "\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t : " + "\t\t\t");
                     mypdfpage.Add(ptarptname);
                     // Every value starts at half the page width minus 50. Each underline begins at
                     // that same x, so the values sit on their lines.
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, stud_name);
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, stud_name);
                     mypdfpage.Add(ptarptname);
                     PdfLine pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                     mypdfpage.Add(pLinestart);
@@ -406,25 +406,25 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     // 3, which prints both as "Class & Sec".
                     if (type != 3)
                     {
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc,  60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Class\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc,  60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Class\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 + 80, 20), System.Drawing.ContentAlignment.MiddleLeft, deptname);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 + 80, 20), System.Drawing.ContentAlignment.MiddleLeft, deptname);
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth / 2 + 80), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);
 
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 83, fstartY + 10, mydoc.PageWidth / 2 + 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Section \t\t\t : " + "\t\t\t");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 83, fstartY + 10, mydoc.PageWidth / 2 + 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Section \t\t\t : " + "\t\t\t");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 145, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, sections);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 145, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, sections);
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + 145), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);
                     }
                     else
                     {
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Class & Sec \t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Class & Sec \t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, deptname + " & " + sections);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, deptname + " & " + sections);
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);
@@ -439,25 +439,25 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         if (type == 3)
                         {
                             fstartY = fstartY + ystd;
-                            ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Admission No. \t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
+                            ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Admission No. \t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
                             mypdfpage.Add(ptarptname);
-                            ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 + 80, 20), System.Drawing.ContentAlignment.MiddleLeft, admno);
+                            ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 + 80, 20), System.Drawing.ContentAlignment.MiddleLeft, admno);
                             mypdfpage.Add(ptarptname);
                             pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth / 2 + 80), fstartY + 25), System.Drawing.Color.Black, 1);
                             mypdfpage.Add(pLinestart);
 
-                            ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 83, fstartY + 10, mydoc.PageWidth / 2 + 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Exam. No \t\t : " + "\t\t\t");
+                            ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 83, fstartY + 10, mydoc.PageWidth / 2 + 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Exam. No \t\t : " + "\t\t\t");
                             mypdfpage.Add(ptarptname);
-                            ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 148, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, regno);
+                            ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 148, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, regno);
                             mypdfpage.Add(ptarptname);
                             pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + 148), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                             mypdfpage.Add(pLinestart);
                         }
                     }
                     fstartY = fstartY + ystd;
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Date of Birth \t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t : " + "\t\t\t");
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Date of Birth \t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t : " + "\t\t\t");
                     mypdfpage.Add(ptarptname);
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, dob);
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, dob);
                     mypdfpage.Add(ptarptname);
                     pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                     mypdfpage.Add(pLinestart);
@@ -469,43 +469,43 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                             break;
                         default:
                             fstartY = fstartY + ystd;
-                            ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Admission No. \t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
+                            ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Admission No. \t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
                             mypdfpage.Add(ptarptname);
-                            ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 + 80, 20), System.Drawing.ContentAlignment.MiddleLeft, admno);
+                            ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 + 80, 20), System.Drawing.ContentAlignment.MiddleLeft, admno);
                             mypdfpage.Add(ptarptname);
                             pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth / 2 + 80), fstartY + 25), System.Drawing.Color.Black, 1);
                             mypdfpage.Add(pLinestart);
 
-                            ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 83, fstartY + 10, mydoc.PageWidth / 2 + 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Exam. No \t: " + "\t\t\t");
+                            ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 83, fstartY + 10, mydoc.PageWidth / 2 + 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Exam. No \t: " + "\t\t\t");
                             mypdfpage.Add(ptarptname);
-                            ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 148, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, regno);
+                            ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 148, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, regno);
                             mypdfpage.Add(ptarptname);
                             pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + 148), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                             mypdfpage.Add(pLinestart);
                             break;
                     }
                     fstartY = fstartY + ystd;
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Name of the Father/Guardian \t\t\t: " + "\t\t\t");
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Name of the Father/Guardian \t\t\t: " + "\t\t\t");
                     mypdfpage.Add(ptarptname);
                     // The father's name is used when present, and the guardian's name otherwise.
                     // Both print on the same labelled line.
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, father != ""? father : guardian );
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, father != ""? father : guardian );
                     mypdfpage.Add(ptarptname);
                     pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                     mypdfpage.Add(pLinestart);
 
                     fstartY = fstartY +ystd;
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Name of the Mother \t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t  : " + "\t\t\t");
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Name of the Mother \t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t  : " + "\t\t\t");
                     mypdfpage.Add(ptarptname);
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, mother);
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, mother);
                     mypdfpage.Add(ptarptname);
                     pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                     mypdfpage.Add(pLinestart);
 
                     fstartY = fstartY + ystd;
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Residential Address \t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t  : " + "\t\t\t");
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Residential Address \t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t  : " + "\t\t\t");
                     mypdfpage.Add(ptarptname);
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, 350, 20), System.Drawing.ContentAlignment.MiddleLeft, str_address);
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, 350, 20), System.Drawing.ContentAlignment.MiddleLeft, str_address);
                     mypdfpage.Add(ptarptname);
                     pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                     mypdfpage.Add(pLinestart);
@@ -513,7 +513,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     // The second address line is only 25 points below the first, so the two read
                     // as one field. The next row then steps the full ystd from here.
                     fstartY = fstartY + 25;
-                    ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, 350, 20), System.Drawing.ContentAlignment.MiddleLeft, str_address1);
+                    ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, 350, 20), System.Drawing.ContentAlignment.MiddleLeft, str_address1);
                     mypdfpage.Add(ptarptname);
                     pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                     mypdfpage.Add(pLinestart);
@@ -524,25 +524,25 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     // types give the phone a full row and do not print blood group.
                     if (type == 0)
                     {
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Blood Group : ");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Blood Group : ");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 160, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, bloodgrp);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 160, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, bloodgrp);
                         mypdfpage.Add(ptarptname);
                         PdfLine pLine1 = new PdfLine(mydoc, new PointF(160, fstartY + 25), new PointF(270, fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLine1);
 
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 280, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Phone/Mobile No. : ");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 280, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Phone/Mobile No. : ");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 380, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, phomemobile);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 380, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, phomemobile);
                         mypdfpage.Add(ptarptname);
                         PdfLine pLine2 = new PdfLine(mydoc, new PointF(380, fstartY + 25), new PointF(mydoc.PageWidth - 40, fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLine2);
                     }
                     else
                     {
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Telephone No. \t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Telephone No. \t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, phomemobile);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, phomemobile);
                         mypdfpage.Add(ptarptname);
                         PdfLine pLinestart1 = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart1);
@@ -603,16 +603,16 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         mypdfpage.Add(ptarptname);
 
                         fstartY = fstartY + ystd;
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Total Working Days ");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Total Working Days ");
                         mypdfpage.Add(ptarptname);
                         // An empty working-days value prints as blank, while an empty attendance
                         // value prints as "--".
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 20, fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate2.Trim() != "" ? (prdate2) + " Days" : "" );
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 20, fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate2.Trim() != "" ? (prdate2) + " Days" : "" );
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + 20), fstartY + 25), new PointF((mydoc.PageWidth / 2 + (mydoc.PageWidth / 4) - 10), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);
 
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + (mydoc.PageWidth / 4), fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, tpsem.Trim() != "" ? (tpsem) + " Days" : "" );
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + (mydoc.PageWidth / 4), fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, tpsem.Trim() != "" ? (tpsem) + " Days" : "" );
                         mypdfpage.Add(ptarptname);
                         // The Term-II underline runs from 3/4 of the page width to the full width
                         // minus 30, which matches the width of its text area.
@@ -620,14 +620,14 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         mypdfpage.Add(pLinestart);
 
                         fstartY = fstartY + ystd;
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Total Attendance of the Student ");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Total Attendance of the Student ");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 20, fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate1.Trim() != "" ? (prdate1) + " Days" : "--" );
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 20, fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate1.Trim() != "" ? (prdate1) + " Days" : "--" );
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + 20), fstartY + 25), new PointF((mydoc.PageWidth / 2 + (mydoc.PageWidth / 4) - 10), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);
 
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + (mydoc.PageWidth / 4), fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate3.Trim() != "" ? (prdate3) + " Days" : "--" );
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + (mydoc.PageWidth / 4), fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate3.Trim() != "" ? (prdate3) + " Days" : "--" );
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + (mydoc.PageWidth / 4)), fstartY + 25), new PointF((mydoc.PageWidth / 2 + (mydoc.PageWidth / 4) + (mydoc.PageWidth / 4) - 30), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);
@@ -648,30 +648,30 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
 
                     if (type == 0)
                     {
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, "Class Teacher");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, "Class Teacher");
                         mypdfpage.Add(ptarptname);
 
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2, fstartY + 10, mydoc.PageWidth / 2 - 45, 20), System.Drawing.ContentAlignment.MiddleCenter, "Principal");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2, fstartY + 10, mydoc.PageWidth / 2 - 45, 20), System.Drawing.ContentAlignment.MiddleCenter, "Principal");
                         mypdfpage.Add(ptarptname);
                     }
                     else if (type != 3)
                     {
                         // The 90-point tall, top-aligned area lets the long caption wrap over
                         // several lines beside the Father, Mother and Guardian rows.
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 170, 90), System.Drawing.ContentAlignment.TopLeft, "Speciment Signature of Parents / Guardian ");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 170, 90), System.Drawing.ContentAlignment.TopLeft, "Speciment Signature of Parents / Guardian ");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Father ");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Father ");
                         mypdfpage.Add(ptarptname);
                         PdfLine pLine1 = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 10), fstartY + 25), new PointF((mydoc.PageWidth / 2 + 78), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLine1);
 
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 83, fstartY + 10, mydoc.PageWidth / 2 + 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Mother ");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 83, fstartY + 10, mydoc.PageWidth / 2 + 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Mother ");
                         mypdfpage.Add(ptarptname);
                         PdfLine pLine2 = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + 128), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLine2);
 
                         fstartY = fstartY + ystd;
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Guardian ");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Guardian ");
                         mypdfpage.Add(ptarptname);
                         PdfLine pLine3 = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLine3);
@@ -679,17 +679,17 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     else
                     {
                         fstartY = fstartY + 30;
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 45, fstartY, 100, 90), System.Drawing.ContentAlignment.MiddleLeft, "Signature");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 45, fstartY, 100, 90), System.Drawing.ContentAlignment.MiddleLeft, "Signature");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 145, fstartY, 100, 90), System.Drawing.ContentAlignment.MiddleLeft, "Student");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 145, fstartY, 100, 90), System.Drawing.ContentAlignment.MiddleLeft, "Student");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY, 100, 90), System.Drawing.ContentAlignment.MiddleLeft, "Class Teacher");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY, 100, 90), System.Drawing.ContentAlignment.MiddleLeft, "Class Teacher");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 70, fstartY, 100, 90), System.Drawing.ContentAlignment.MiddleLeft, "Principal");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 70, fstartY, 100, 90), System.Drawing.ContentAlignment.MiddleLeft, "Principal");
                         mypdfpage.Add(ptarptname);
                         // This area starts at x 0 and is right-aligned, so "Parent" ends 75 points
                         // from the right edge of the page.
-                        ptarptname = new PdfTextArea(Fontbold1216Ponits1, System.Drawing.Color.Black, new PdfArea(mydoc, 0, fstartY, mydoc.PageWidth - 75, 90), System.Drawing.ContentAlignment.MiddleRight, "Parent");
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 0, fstartY, mydoc.PageWidth - 75, 90), System.Drawing.ContentAlignment.MiddleRight, "Parent");
                         mypdfpage.Add(ptarptname);
                     }
                     #endregion
