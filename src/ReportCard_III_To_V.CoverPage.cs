@@ -69,29 +69,25 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                 // Each address part is trimmed and stripped of edge commas, and it is skipped when
                 // nothing is left. This way parts stored with trailing commas, or blank parts,
                 // never produce ", ," in the joined line.
-                string tempadr1 = col_add1.Trim();
-                if (Convert.ToString(tempadr1.Trim().Trim(',')) != "")
+                if (col_add1.Trim().Trim(',') != "")
                 {
                     col_Address = col_add1.Trim().Trim(',');
                 }
-                string tempadr2 = col_add2.Trim();
-                if (Convert.ToString(tempadr2.Trim().Trim(',')) != "")
+                if (col_add2.Trim().Trim(',') != "")
                 {
                     if (col_Address != "")
                         col_Address = col_Address + ", " + col_add2.Trim().Trim(',');
                     else
                         col_Address = col_add2.Trim().Trim(',');
                 }
-                string tempadr3 = col_add3.Trim();
-                if (Convert.ToString(tempadr3.Trim().Trim(',')) != "")
+                if (col_add3.Trim().Trim(',') != "")
                 {
                     if (col_Address != "")
                         col_Address = col_Address + ", " + col_add3.Trim().Trim(',');
                     else
                         col_Address = col_add3.Trim().Trim(',');
                 }
-                string tempdist = col_district.Trim();
-                if (Convert.ToString(tempdist.Trim().Trim(',')) != "")
+                if (col_district.Trim().Trim(',') != "")
                 {
                     if (col_Address != "")
                         col_Address = col_Address + ", " + col_district.Trim().Trim(',');
@@ -100,8 +96,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                 }
                 // The pincode is joined with a hyphen and not a comma, and it always ends with one
                 // full stop. For example "Main Rd" and "600001." become "Main Rd-600001.".
-                string temppin = col_pincode.Trim();
-                if (Convert.ToString(temppin.Trim().Trim(',')) != "")
+                if (col_pincode.Trim().Trim(',') != "")
                 {
                     if (col_Address != "")
                         col_Address = col_Address + "-" + col_pincode.Trim().Trim(',').Trim('.') + ".";
@@ -148,21 +143,18 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     string str_address = "";
                     string str_address1 = string.Empty;
 
-                    string temppradd = pradd.Trim();
-                    if (Convert.ToString(temppradd.Trim().Trim(',')) != "")
+                    if (pradd.Trim().Trim(',') != "")
                     {
                         str_address = pradd.Trim().Trim(',');
                     }
-                    string tempstreetp = streetp.Trim();
-                    if (Convert.ToString(tempstreetp.Trim().Trim(',')) != "")
+                    if (streetp.Trim().Trim(',') != "")
                     {
                         if (str_address != "")
                             str_address = str_address + ", " + streetp.Trim().Trim(',');
                         else
                             str_address = streetp.Trim().Trim(',');
                     }
-                    string tempcityp = cityp.Trim();
-                    if (Convert.ToString(tempcityp.Trim().Trim(',')) != "")
+                    if (cityp.Trim().Trim(',') != "")
                     {
                         if (str_address != "")
                             str_address = str_address + ", " + cityp.Trim().Trim(',');
@@ -179,32 +171,28 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         str_address = str_address.Substring(0, 40);
                     }
 
-                    string tempDistrictp = Districtp.Trim();
-                    if (Convert.ToString(tempDistrictp.Trim().Trim(',')) != "")
+                    if (Districtp.Trim().Trim(',') != "")
                     {
                         if (str_address1 != "")
                             str_address1 = str_address1 + ", " + Districtp.Trim().Trim(',');
                         else
                             str_address1 = Districtp.Trim().Trim(',');
                     }
-                    string tempstatep = statep.Trim();
-                    if (Convert.ToString(tempstatep.Trim().Trim(',')) != "")
+                    if (statep.Trim().Trim(',') != "")
                     {
                         if (str_address1 != "")
                             str_address1 = str_address1 + ", " + statep.Trim().Trim(',');
                         else
                             str_address1 = statep.Trim().Trim(',');
                     }
-                    string tempcountryp = countryp.Trim();
-                    if (Convert.ToString(tempcountryp.Trim().Trim(',')) != "")
+                    if (countryp.Trim().Trim(',') != "")
                     {
                         if (str_address1 != "")
                             str_address1 = str_address1 + ", " + countryp.Trim().Trim(',');
                         else
                             str_address1 = countryp.Trim().Trim(',');
                     }
-                    string tempparent_pincodep = parent_pincodep.Trim();
-                    if (Convert.ToString(tempparent_pincodep.Trim().Trim(',')) != "")
+                    if (parent_pincodep.Trim().Trim(',') != "")
                     {
                         // When nothing has gone to the second line yet, the pincode starts it with
                         // no leading comma, for example "Pincode : 600001".

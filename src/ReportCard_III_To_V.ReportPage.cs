@@ -59,11 +59,10 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                 string email = "Email : " + Convert.ToString(dtcolinfo.Rows[0]["email"]).Trim();
                 string website = "Website : " + Convert.ToString(dtcolinfo.Rows[0]["website"]).Trim();
                 string address = string.Empty;
-                string prv_address = Address1.Trim();
                 // Each address part is trimmed of spaces and edge commas and is skipped when
                 // nothing is left. This avoids ", ," runs. For example, "12 Main St," + "" +
                 // "Salem" gives "12 Main St, Salem".
-                if (prv_address.Trim(',') != "")
+                if (Address1.Trim().Trim(',') != "")
                 {
                     address = Address1.Trim().Trim(',');
                 }
