@@ -138,7 +138,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     // Joins the father's mobile and the guardian's mobile with a comma. When only
                     // one is present it is shown alone, and when both are empty the result is
                     // empty. The mother's and the student's numbers are not used.
-                    string phomemobile = ((Phoneno != "") ? (Phoneno) : ((""))) + ((Phoneno != "" && guardianmob != "") ? (","+guardianmob) : ((guardianmob != "") ? (guardianmob) : (("")))); 
+                    string phonemobile = ((Phoneno != "") ? (Phoneno) : ((""))) + ((Phoneno != "" && guardianmob != "") ? (","+guardianmob) : ((guardianmob != "") ? (guardianmob) : (("")))); 
 
                     string str_address = "";
                     string str_address1 = string.Empty;
@@ -327,12 +327,12 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     // The academic year setting is stored with a comma between the two years, and
                     // it prints as a range. For example "2023,2024" becomes "(Academic Year
                     // 2023-2024)".
-                    string Acyrer = dataAccess.GetFunctionv("select value from master_settings where settings='Academic year'");
-                    Acyrer = "(Academic Year " + Acyrer.Trim().Trim(',').Replace(",", "-") + ")";
+                    string Academicyear = dataAccess.GetFunctionv("select value from master_settings where settings='Academic year'");
+                    Academicyear = "(Academic Year " + Academicyear.Trim().Trim(',').Replace(",", "-") + ")";
 
                     if (type == 1 || type == 2)
                     {
-                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 40, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, Acyrer);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 40, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, Academicyear);
                         mypdfpage.Add(ptarptname);
                        
                     }
@@ -345,7 +345,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     if (type == 3)
                     {
                         fstartY = fstartY + 20;
-                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 10, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, Acyrer);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 5, fstartY + 10, mydoc.PageWidth, 20), System.Drawing.ContentAlignment.MiddleCenter, Academicyear);
                         mypdfpage.Add(ptarptname);
                         fstartY = fstartY + ystd;
                         ptarptname = new PdfTextArea(bold12, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Student Profile");
@@ -521,7 +521,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
 
                         ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 280, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Phone/Mobile No. : ");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 380, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, phomemobile);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 380, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, phonemobile);
                         mypdfpage.Add(ptarptname);
                         PdfLine pLine2 = new PdfLine(mydoc, new PointF(380, fstartY + 25), new PointF(mydoc.PageWidth - 40, fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLine2);
@@ -530,7 +530,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     {
                         ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, 100, 20), System.Drawing.ContentAlignment.MiddleLeft, "Telephone No. \t\t\t\t\t\t\t\t\t\t\t\\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t: " + "\t\t\t");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, phomemobile);
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 - 50, fstartY + 10, mydoc.PageWidth - 40, 20), System.Drawing.ContentAlignment.MiddleLeft, phonemobile);
                         mypdfpage.Add(ptarptname);
                         PdfLine pLinestart1 = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 - 50), fstartY + 25), new PointF((mydoc.PageWidth - 40), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart1);
@@ -557,14 +557,14 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
 
                             // Single quotes in the degree code and batch year are doubled so they
                             // cannot end the SQL string literal early.
-                            string strgetsemsem = "select CONVERT(VARCHAR(30),start_date,111) as start_date ,CONVERT(VARCHAR(30),end_date,111) as end_date from seminfo where semester='" + l + "' and degree_code='" + degcode.Replace("'", "''") + "' and batch_year='" + batchyear.Replace("'", "''") + "'";
-                            dsgetsemdate = dataAccess.select_method_wo_parameter(strgetsemsem, "Text");
+                            string strgetsemdate = "select CONVERT(VARCHAR(30),start_date,111) as start_date ,CONVERT(VARCHAR(30),end_date,111) as end_date from seminfo where semester='" + l + "' and degree_code='" + degcode.Replace("'", "''") + "' and batch_year='" + batchyear.Replace("'", "''") + "'";
+                            dsgetsemdate = dataAccess.select_method_wo_parameter(strgetsemdate, "Text");
                             if (dsgetsemdate.Tables.Count > 0 && dsgetsemdate.Tables[0].Rows.Count > 0)
                             {
-                                string semsatrdate = Convert.ToString(dsgetsemdate.Tables[0].Rows[0]["start_date"]);
-                                string semendate = Convert.ToString(dsgetsemdate.Tables[0].Rows[0]["end_date"]);
+                                string semstartdate = Convert.ToString(dsgetsemdate.Tables[0].Rows[0]["start_date"]);
+                                string semenddate = Convert.ToString(dsgetsemdate.Tables[0].Rows[0]["end_date"]);
                                 currentsem = Convert.ToString(l.ToString());
-                                persentmonthcal(rollno, admdate, semsatrdate, semendate);
+                                persentmonthcal(rollno, admdate, semstartdate, semenddate);
                                 // Read only when the term's row was found, so a missing term
                                 // stays blank.
                                 if (l == 1)
