@@ -540,18 +540,18 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                     if (type == 3)
                     {
 
-                        string prdate1 = "";
-                        string prdate2 = "";
-                        string prdate3 = "";
-                        string tpsem = string.Empty;
+                        string term1presentdays = "";
+                        string term1workingdays = "";
+                        string term2presentdays = "";
+                        string term2workingdays = string.Empty;
                         int sem;
                         // If the current semester is not a number, sem becomes 0, the loop is
                         // skipped, and both terms print as blank or "--".
                         int.TryParse(semester.Trim(), out sem);
                         DataSet dsgetsemdate = new DataSet();
                         // Attendance is computed for every semester up to the current one, but
-                        // only semesters 1 and 2 are kept, as Term-I and Term-II. persentmonthcal
-                        // leaves its results in pre_present_date and per_workingdays.
+                        // only semesters 1 and 2 are kept, as Term-I and Term-II. termattendance
+                        // leaves its results in presentdays and workingdays.
                         for (int l = 1; l <= sem; l++)
                         {
 
@@ -563,19 +563,19 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                             {
                                 string semstartdate = Convert.ToString(dsgetsemdate.Tables[0].Rows[0]["start_date"]);
                                 string semenddate = Convert.ToString(dsgetsemdate.Tables[0].Rows[0]["end_date"]);
-                                currentsem = Convert.ToString(l.ToString());
-                                persentmonthcal(rollno, admdate, semstartdate, semenddate);
+                                currentsem = l.ToString();
+                                termattendance(rollno, admdate, semstartdate, semenddate);
                                 // Read only when the term's row was found, so a missing term
                                 // stays blank.
                                 if (l == 1)
                                 {
-                                    prdate1 = Convert.ToString(pre_present_date);
-                                    prdate2 = Convert.ToString(per_workingdays);
+                                    term1presentdays = Convert.ToString(presentdays);
+                                    term1workingdays = Convert.ToString(workingdays);
                                 }
                                 else if (l == 2)
                                 {
-                                    prdate3 = Convert.ToString(pre_present_date);
-                                    tpsem = Convert.ToString(per_workingdays);
+                                    term2presentdays = Convert.ToString(presentdays);
+                                    term2workingdays = Convert.ToString(workingdays);
                                 }
                             }
                         }
@@ -595,12 +595,12 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         mypdfpage.Add(ptarptname);
                         // An empty working-days value prints as blank, while an empty attendance
                         // value prints as "--".
-                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 20, fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate2.Trim() != "" ? (prdate2) + " Days" : "" );
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 20, fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, term1workingdays.Trim() != "" ? (term1workingdays) + " Days" : "" );
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + 20), fstartY + 25), new PointF((mydoc.PageWidth / 2 + (mydoc.PageWidth / 4) - 10), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);
 
-                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + (mydoc.PageWidth / 4), fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, tpsem.Trim() != "" ? (tpsem) + " Days" : "" );
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + (mydoc.PageWidth / 4), fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, term2workingdays.Trim() != "" ? (term2workingdays) + " Days" : "" );
                         mypdfpage.Add(ptarptname);
                         // The Term-II underline runs from 3/4 of the page width to the full width
                         // minus 30, which matches the width of its text area.
@@ -610,12 +610,12 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         fstartY = fstartY + ystd;
                         ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, 60, fstartY + 10, mydoc.PageWidth / 2 - 30, 20), System.Drawing.ContentAlignment.MiddleLeft, "Total Attendance of the Student ");
                         mypdfpage.Add(ptarptname);
-                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 20, fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate1.Trim() != "" ? (prdate1) + " Days" : "--" );
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + 20, fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, term1presentdays.Trim() != "" ? (term1presentdays) + " Days" : "--" );
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + 20), fstartY + 25), new PointF((mydoc.PageWidth / 2 + (mydoc.PageWidth / 4) - 10), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);
 
-                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + (mydoc.PageWidth / 4), fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, prdate3.Trim() != "" ? (prdate3) + " Days" : "--" );
+                        ptarptname = new PdfTextArea(Fontstudinfo, System.Drawing.Color.Black, new PdfArea(mydoc, mydoc.PageWidth / 2 + (mydoc.PageWidth / 4), fstartY + 10, mydoc.PageWidth / 4 - 30, 20), System.Drawing.ContentAlignment.MiddleCenter, term2presentdays.Trim() != "" ? (term2presentdays) + " Days" : "--" );
                         mypdfpage.Add(ptarptname);
                         pLinestart = new PdfLine(mydoc, new PointF((mydoc.PageWidth / 2 + (mydoc.PageWidth / 4)), fstartY + 25), new PointF((mydoc.PageWidth / 2 + (mydoc.PageWidth / 4) + (mydoc.PageWidth / 4) - 30), fstartY + 25), System.Drawing.Color.Black, 1);
                         mypdfpage.Add(pLinestart);

@@ -50,9 +50,9 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
     // Header settings as saved: each option with 1 when ticked, and 1 when the settings are on.
     Dictionary<string, int> dicHeaderAll = new Dictionary<string, int>();
     int reportHeaderBased = 0;
-    // Results of persentmonthcal: the working days of a term and the days present in them.
-    public double per_workingdays = 0;
-    public double pre_present_date = 0;
+    // Results of termattendance: the working days of a term and the days present in them.
+    public double workingdays = 0;
+    public double presentdays = 0;
     string currentsem = string.Empty;
 
     /// <summary>The PDF object types that CalculateHeight measures, in the order of their values.</summary>
@@ -173,7 +173,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
     /// days with an attendance row from the term's start, or the admission date when that is
     /// later, to its end; the days present are the sum of present over them (0.5 for a half day).
     /// </summary>
-    public void persentmonthcal(string rollno, string admdate, string startdate, string enddate)
+    public void termattendance(string rollno, string admdate, string startdate, string enddate)
     {
         string[] formats = new string[] { "yyyy/MM/dd", "yyyy-MM-dd" };
         DateTime fromdate = DateTime.ParseExact(startdate.Trim(), formats, CultureInfo.InvariantCulture, DateTimeStyles.None);
@@ -186,8 +186,8 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
         parameters.Add("@from", fromdate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
         parameters.Add("@to", todate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
         DataTable dt = dataAccess.select_method("select count(*) as workingdays, sum(present) as present from attendance where Roll_No=@roll and att_date between @from and @to", parameters, "Text").Tables[0];
-        per_workingdays = Convert.ToDouble(dt.Rows[0]["workingdays"]);
-        pre_present_date = dt.Rows[0]["present"] == DBNull.Value ? 0 : Convert.ToDouble(dt.Rows[0]["present"]);
+        workingdays = Convert.ToDouble(dt.Rows[0]["workingdays"]);
+        presentdays = dt.Rows[0]["present"] == DBNull.Value ? 0 : Convert.ToDouble(dt.Rows[0]["present"]);
     }
     #endregion
 

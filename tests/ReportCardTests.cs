@@ -102,12 +102,12 @@ namespace CAM.Tests
         public void AttendanceCountsFromTheAdmissionDateAndHalfDays()
         {
             ReportCard_III_To_V page = new ReportCard_III_To_V();
-            page.persentmonthcal("S02", "2024-07-15", "2024/06/01", "2024/09/30");
-            Assert.Equal(2, page.per_workingdays);
-            Assert.Equal(1, page.pre_present_date);
-            page.persentmonthcal("S01", "2024-06-01", "2024/06/01", "2024/09/30");
-            Assert.Equal(3, page.per_workingdays);
-            Assert.Equal(2.5, page.pre_present_date);
+            page.termattendance("S02", "2024-07-15", "2024/06/01", "2024/09/30");
+            Assert.Equal(2, page.workingdays);
+            Assert.Equal(1, page.presentdays);
+            page.termattendance("S01", "2024-06-01", "2024/06/01", "2024/09/30");
+            Assert.Equal(3, page.workingdays);
+            Assert.Equal(2.5, page.presentdays);
         }
 
         [Fact]
