@@ -256,7 +256,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
 
                     }
                     // Draws the photo frame at a fixed position (90x90 at Y 65, 130 in from the
-                    // right edge), whatever the header height. The photo at line 256 sits 5 units
+                    // right edge), whatever the header height. The photo drawn below sits 5 units
                     // inside this frame.
                     PdfRectangle pr1 = new PdfRectangle(mydoc, new PdfArea(mydoc, mydoc.PageWidth - 130, 65, 90, 90), Color.Black);
                     mypdfpage.Add(pr1);
@@ -323,8 +323,8 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                         mypdfpage.Add(pdftxtacademicyear);
                     }
                     // Keeps the details table clear of the logo and photo area when few header
-                    // lines are printed. A coltop below 70 is raised to 110, then 50 is added at
-                    // line 297, so the table starts at 160 or lower.
+                    // lines are printed. A coltop below 70 is raised to 110, then 50 is added
+                    // below, so the table starts at 160 or lower.
                     if (coltop < 70)
                     {
                         coltop = 110;
