@@ -35,7 +35,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
             lblDept.Text = isschool == false ? "Department" : "Standard";
             lblSem.Text = isschool == false ? "Semester" : "Term";
             // Section keeps the same text in both modes.
-            lblsec.Text = isschool == false ? "Section" : "Section";
+            lblsec.Text = "Section";
         }
         catch (Exception ex)
         {

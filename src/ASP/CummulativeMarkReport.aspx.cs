@@ -179,10 +179,10 @@ namespace ASP
             return label;
         }
 
-        private DropDownList CreateDropDown(string id, double width, EventHandler selectionChanged)
+        private DropDownList CreateDropDown(string id, int width, EventHandler selectionChanged)
         {
             DropDownList list = Prepare(new DropDownList(), id);
-            list.Width = Unit.Pixel((int)width);
+            list.Width = Unit.Pixel(width);
             list.Height = Unit.Pixel(25);
             ApplyFont(list);
             // A null handler leaves the list without postback. dropsec is created this way, so
