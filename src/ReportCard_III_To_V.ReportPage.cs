@@ -30,11 +30,7 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
             Font Fontheader = new System.Drawing.Font("Book Antiqua", 16, FontStyle.Bold);
             Font Fontsmall = new System.Drawing.Font("Book Antiqua", 11, FontStyle.Regular);
             Font Fontreportname = new System.Drawing.Font("Book Antiqua", 13, FontStyle.Bold);
-            Font Fontacademicyear = new System.Drawing.Font("Book Antiqua", 13, FontStyle.Regular);
-            Font Fontheader3 = new System.Drawing.Font("Book Antiqua", 13, FontStyle.Regular);
-            Font Fontheader2 = new System.Drawing.Font("Book Antiqua", 13, FontStyle.Regular);
             Font Fontstudinfo = new System.Drawing.Font("Book Antiqua", 10, FontStyle.Regular);
-            Font Fontstudinfobold = new System.Drawing.Font("Book Antiqua", 12, FontStyle.Bold);
             // Header settings are loaded only when the dictionary is empty. reportHeaderBased is
             // reset to 0 first, so that a failed or empty load falls back to printing every header
             // line.
@@ -43,7 +39,6 @@ public partial class ReportCard_III_To_V : System.Web.UI.Page
                 reportHeaderBased = 0;
                 GetHeaderSettings(ref dicHeaderAll, ref reportHeaderBased);
             }
-            int coldic = dicHeaderAll.Count;
             coltop = 15;
             // Nothing is drawn and no page is added unless both the institution row and the
             // student row exist. Only row 0 of each table is read.
