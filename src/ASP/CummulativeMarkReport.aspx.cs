@@ -11,7 +11,7 @@ namespace ASP
     
     
     /// <summary>
-    /// markmod_cummulativemarkreport_aspx 的源类。
+    /// The compiled form of ~/MarkMod/CummulativeMarkReport.aspx.
     /// </summary>
     public class markmod_cummulativemarkreport_aspx : global::CummulativeMarkReport {
 
